@@ -69,10 +69,10 @@ namespace Timecounter
             }
             private void addDefaults(RegistryKey r)
             {
-                r.SetValue("The Year 2k","01.01.2000 00:00:00");
-                r.SetValue("Program's first creation date","27.01.2007 12:01:29");
-                r.SetValue("Program creator's birthday =P","07.12.1989 08:00:00");
-                r.SetValue("The Year 3k","01.01.3000 00:00:00");
+                r.SetValue("The Year 2k","2000-01-01 00:00:00");
+                r.SetValue("Program's first creation date","2007-01-27 12:01:29");
+                r.SetValue("Program creator's birthday =P","1989-12-07 08:00:00");
+                r.SetValue("The Year 3k","3000-01-01 00:00:00");
             }
             public pref()
             {
@@ -208,14 +208,16 @@ namespace Timecounter
             }
         }
         /// <summary>
-        /// Builds a date within roughly ten years of the current year. The Random instances are
-        /// seeded from the clock within the same tick, so month, day, hour and minute often share a
-        /// seed. The exclusive upper bounds leave out December, days 28–31, hour 23 and minute 59.
+        /// Builds a date from ten years before to ten years after the current year, any month, day
+        /// of that month and time of day.
         /// </summary>
         public static DateTime randomTime()
         {
             DateTime tnow = DateTime.Now;
-            DateTime Today = new DateTime(new Random((int)tnow.Ticks).Next(DateTime.Now.Year - 10, DateTime.Now.Year + 10), new Random((int)DateTime.Now.Ticks).Next(1, 12), new Random((int)DateTime.Now.Ticks).Next(1, 28), new Random((int)DateTime.Now.Ticks).Next(0, 23), new Random((int)DateTime.Now.Ticks).Next(0, 59), new Random().Next(0, 59));
+            Random r = new Random();
+            int year = r.Next(tnow.Year - 10, tnow.Year + 11);
+            int month = r.Next(1, 13);
+            DateTime Today = new DateTime(year, month, r.Next(1, DateTime.DaysInMonth(year, month) + 1), r.Next(0, 24), r.Next(0, 60), r.Next(0, 60));
             return Today;
         }
         private void Form1_Load(object sender, EventArgs e)
@@ -323,8 +325,8 @@ namespace Timecounter
             }
         } 
         /// <summary>
-        /// Returns ts in the unit picked by type (0 years … 9 ms), rounded to sd decimals. sd is
-        /// first raised to at least type. With auto digits on, the decimals become sd - type, so
+        /// Returns ts in the unit picked by type (0 years … 9 ms), rounded to sd decimals. With auto
+        /// digits on, sd is first raised to at least type and the decimals become sd - type, so
         /// smaller units with larger numbers show fewer decimals.
         /// </summary>
         private double getLeft(short type, TimeSpan ts, int sd)
@@ -333,8 +335,8 @@ namespace Timecounter
             bool autoDigits = au.Checked;
             // Raising sd to type keeps sd - type from going below zero, since Math.Round throws
             // for negative digits. Example: sd = 2, type 9 → sd = 9 → 0 decimals for milliseconds
-            // with auto on, but 9 decimals with auto off.
-            if (sd < (int)type)
+            // with auto on; with auto off every unit keeps sd decimals.
+            if (autoDigits && sd < (int)type)
             {
                 sd = (int)type;
             }
@@ -421,19 +423,20 @@ namespace Timecounter
         }
         /// <summary>
         /// Tick and "Refresh Values" handler. d is always non-negative; tud records the direction.
-        /// When uct is unchecked this still measures from DateTime.Now, not from frm.
+        /// When uct is unchecked this measures from frm instead of the present time.
         /// </summary>
         public void rv(object sender, EventArgs e)
         {
             string tud;
-            if (t > DateTime.Now)
+            DateTime from = uct.Checked ? DateTime.Now : frm.Value;
+            if (t > from)
             {
-                d = t - DateTime.Now;
+                d = t - from;
                 tud = "left";
             }
             else
             {
-                d = DateTime.Now - t;
+                d = from - t;
                 tud = "passed";
             }
             vm.Text = "";
@@ -518,8 +521,7 @@ namespace Timecounter
 
         /// <summary>
         /// Copies every unit regardless of the show flags, using tb.Value decimals without the auto
-        /// reduction. With uct unchecked the span runs from frm, but which side is subtracted
-        /// follows t against the present time, so d can come out negative.
+        /// reduction. With uct unchecked the span runs from frm.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -539,7 +541,7 @@ namespace Timecounter
             }
             else
             {
-                if (t > DateTime.Now)
+                if (t > frm.Value)
                 {
                     d = t - frm.Value;
                     summary = summary + "Total time span values between " + frm.Value.ToString() + " and " + dtp.Value.ToString();
@@ -781,6 +783,7 @@ namespace Timecounter
             aboutPage = new TabPage();
             prgvers = new Label();
             label4 = new Label();
+            linkLabel1 = new LinkLabel();
             button2 = new Button();
             tmr = new Timer(components);
             button3 = new Button();
@@ -1022,6 +1025,7 @@ namespace Timecounter
             // aboutPage
             aboutPage.Controls.Add(prgvers);
             aboutPage.Controls.Add(label4);
+            aboutPage.Controls.Add(linkLabel1);
             aboutPage.Location = new Point(4, 22);
             aboutPage.Name = "aboutPage";
             aboutPage.Padding = new Padding(3);
@@ -1047,6 +1051,15 @@ namespace Timecounter
             label4.TabIndex = 0;
             label4.Text = "Count--\r\nWritten by valbedex\r\n\r\nThis is a free software.\r\n\r\nDistribute freely without\r\nmodifying the contents.";
             label4.TextAlign = ContentAlignment.MiddleCenter;
+            // linkLabel1
+            linkLabel1.AutoSize = true;
+            linkLabel1.Location = new Point(88, 180);
+            linkLabel1.Name = "linkLabel1";
+            linkLabel1.Size = new Size(29, 13);
+            linkLabel1.TabIndex = 2;
+            linkLabel1.TabStop = true;
+            linkLabel1.Text = "Help";
+            linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
             // button2
             button2.Font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 162);
             button2.Location = new Point(12, 277);
@@ -1178,11 +1191,12 @@ namespace Timecounter
         private Label label2;
         private DateTimePicker frm;
         private CheckBox uct;
-        private ListBox pr;
+        public ListBox pr;
         private CheckBox au;
         private Button button4;
         private TabPage aboutPage;
         private Label label4;
+        private LinkLabel linkLabel1;
         private Label vm;
         private Label prgvers;
         private TextBox presetNameBox;
