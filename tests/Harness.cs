@@ -44,6 +44,11 @@ static class Harness
         return rk;
     }
 
+    public static RegistryKey Presets()
+    {
+        return Registry.CurrentUser.OpenSubKey(Key + @"\Presets");
+    }
+
     /// <summary>The main window as Program's Application.Run shows it.</summary>
     public static Mainform Start()
     {

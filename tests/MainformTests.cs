@@ -17,11 +17,6 @@ public class MainformTests
         return Harness.Find<Label>(main, "vm").Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
     }
 
-    static RegistryKey Presets()
-    {
-        return Registry.CurrentUser.OpenSubKey(Harness.Key + @"\Presets");
-    }
-
     /// <summary>
     /// Measures from a From time to one day, one hour, one minute and 1.5 seconds later.
     /// </summary>
@@ -187,7 +182,7 @@ public class MainformTests
         Assert.Equal(dtp.Value.ToString(), Harness.Find<TextBox>(main, "pbx").Text);
         dP.PerformClick();
         Assert.DoesNotContain("Exam", main.pr.Items.Cast<object>());
-        Assert.Null(Presets().GetValue("Exam"));
+        Assert.Null(Harness.Presets().GetValue("Exam"));
         Assert.Equal("", Harness.Find<TextBox>(main, "pbx").Text);
     }
 
@@ -230,12 +225,12 @@ public class MainformTests
         Harness.Answer(DialogResult.OK);
         Harness.Find<Button>(main, "ap").PerformClick();
         string name = target.ToLongDateString() + ", " + target.ToLongTimeString();
-        Assert.Equal(target.ToString(), Presets().GetValue(name));
+        Assert.Equal(target.ToString(), Harness.Presets().GetValue(name));
         Assert.Equal(name, main.pr.Items[main.pr.Items.Count - 1]);
         Harness.Find<TextBox>(main, "presetNameBox").Text = "Exam";
         Harness.Answer(DialogResult.Yes, DialogResult.OK);
         Harness.Find<Button>(main, "ap").PerformClick();
-        Assert.Equal(target.ToString(), Presets().GetValue("Exam"));
+        Assert.Equal(target.ToString(), Harness.Presets().GetValue("Exam"));
         Assert.Equal("Exam", main.pr.Items[main.pr.Items.Count - 1]);
         Assert.Single(main.pr.Items.Cast<object>(), "Exam");
     }

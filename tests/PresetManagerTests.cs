@@ -11,11 +11,6 @@ public class PresetManagerTests
     static readonly string Exam = new DateTime(2031, 2, 3, 4, 5, 6).ToString();
     static readonly string File = Path.Combine(Path.GetTempPath(), "timecounter-presets.txt");
 
-    static RegistryKey Presets()
-    {
-        return Registry.CurrentUser.OpenSubKey(Harness.Key + @"\Presets");
-    }
-
     static T Find<T>(string name) where T : Control
     {
         return Harness.Find<T>(Mainform.pm, name);
@@ -50,13 +45,13 @@ public class PresetManagerTests
                 list.Items[0].Selected = true;
                 Find<Button>("delete").PerformClick();
             }
-            cleared = Presets().ValueCount == 0 && main.pr.Items.Count == 3;
+            cleared = Harness.Presets().ValueCount == 0 && main.pr.Items.Count == 3;
             Harness.ChooseFile(File);
             Find<Button>("import").PerformClick();
         });
         Assert.True(cleared);
-        Assert.Equal(Exam, Presets().GetValue("Exam"));
-        Assert.Equal(new DateTime(2034, 5, 6).ToString(), Presets().GetValue("Trip"));
+        Assert.Equal(Exam, Harness.Presets().GetValue("Exam"));
+        Assert.Equal(new DateTime(2034, 5, 6).ToString(), Harness.Presets().GetValue("Trip"));
         Assert.Equal(new object[] { "Exam", "Trip" }, main.pr.Items.Cast<object>().Skip(3).OrderBy(n => n));
     }
 
@@ -71,13 +66,13 @@ public class PresetManagerTests
             Find<ListView>("list").Items[0].Selected = true;
             Harness.Answer(DialogResult.OK);
             Find<Button>("rename").PerformClick();
-            refused = Presets().GetValue("Exam") != null;
+            refused = Harness.Presets().GetValue("Exam") != null;
             Find<TextBox>("nameBox").Text = "Final exam";
             Find<Button>("rename").PerformClick();
         });
         Assert.True(refused);
-        Assert.Null(Presets().GetValue("Exam"));
-        Assert.Equal(Exam, Presets().GetValue("Final exam"));
+        Assert.Null(Harness.Presets().GetValue("Exam"));
+        Assert.Equal(Exam, Harness.Presets().GetValue("Final exam"));
         Assert.Equal("Final exam", main.pr.Items[3]);
     }
 
@@ -93,8 +88,8 @@ public class PresetManagerTests
             Harness.ChooseFile(File);
             Find<Button>("import").PerformClick();
         });
-        Assert.Equal(new DateTime(2035, 1, 1).ToString(), Presets().GetValue("Good"));
-        Assert.Null(Presets().GetValue("Bad"));
+        Assert.Equal(new DateTime(2035, 1, 1).ToString(), Harness.Presets().GetValue("Good"));
+        Assert.Null(Harness.Presets().GetValue("Bad"));
         Assert.Contains("Good", main.pr.Items.Cast<object>());
         Assert.Single(Harness.OpenForms().OfType<Timecounter.Debug>());
     }
