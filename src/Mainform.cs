@@ -56,6 +56,7 @@ namespace Timecounter
             public void setReg(string opt)
             {
                 ras = "Software\\valbedex\\Count--";
+                rk.Close();
                 rk = Registry.CurrentUser.CreateSubKey(ras);
                 switch (opt)
                 {
@@ -136,9 +137,9 @@ namespace Timecounter
                         // "significantDigits" is restored.
                         Mainform.rootForm.tb.Value = (int)rk.GetValue("significantDigits", 2);
                         Mainform.rootForm.tmr.Interval = Mainform.rootForm.trackBar1.Value;
-                        // getPresets can return null after showing its own warning, and AddRange
-                        // on null then throws into the catch below.
-                        Mainform.rootForm.presets = getPresets();
+                        // getPresets returns null after showing its own warning; the list then
+                        // keeps only the built-in entries.
+                        Mainform.rootForm.presets = getPresets() ?? new string[0];
                         Mainform.rootForm.pr.Items.AddRange(Mainform.rootForm.presets);
                         // autoRun restores a running countdown by simulating a click, which also
                         // flips the button text and disables manual refresh.
@@ -651,7 +652,8 @@ namespace Timecounter
         /// <summary>
         /// A blank name is replaced by the formatted date, and only that case shows the first
         /// confirmation. The name is the registry value name, so it must be unique. On a duplicate
-        /// the user is asked to overwrite, and the list entry is moved to the end.
+        /// of a stored preset the user is asked to overwrite, and the list entry is moved to the
+        /// end; the name of a built-in entry is refused.
         /// </summary>
         public void addPreset(TextBox ftb, DateTime ft)
         {
@@ -662,8 +664,9 @@ namespace Timecounter
                 fromButton = true;
             }
             int sameNumber = -1;
-            // Keeps the last matching index. Built-in names match as well, so overwriting one
-            // stores a registry value that the switch in pr_SelectedIndexChanged will never read.
+            // Keeps the last matching index. Indexes 0–2 are the built-in entries, whose dates
+            // pr_SelectedIndexChanged computes and never reads from the registry, so their names
+            // are refused.
             for (int i = 0; i < pr.Items.Count; i++)
             {
                 if (ftb.Text == pr.Items[i].ToString())
@@ -686,6 +689,10 @@ namespace Timecounter
                 {
                     errorize(ex);
                 }
+            }
+            else if (sameNumber < 3)
+            {
+                MessageBox.Show("A built-in preset has this name. Please choose another name.", "Duplicate Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
