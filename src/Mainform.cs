@@ -218,8 +218,7 @@ namespace Timecounter
             Random r = new Random();
             int year = r.Next(tnow.Year - 10, tnow.Year + 11);
             int month = r.Next(1, 13);
-            DateTime Today = new DateTime(year, month, r.Next(1, DateTime.DaysInMonth(year, month) + 1), r.Next(0, 24), r.Next(0, 60), r.Next(0, 60));
-            return Today;
+            return new DateTime(year, month, r.Next(1, DateTime.DaysInMonth(year, month) + 1), r.Next(0, 24), r.Next(0, 60), r.Next(0, 60));
         }
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -337,9 +336,9 @@ namespace Timecounter
             // Raising sd to type keeps sd - type from going below zero, since Math.Round throws
             // for negative digits. Example: sd = 2, type 9 → sd = 9 → 0 decimals for milliseconds
             // with auto on; with auto off every unit keeps sd decimals.
-            if (autoDigits && sd < (int)type)
+            if (autoDigits && sd < type)
             {
-                sd = (int)type;
+                sd = type;
             }
             switch (type)
             {
