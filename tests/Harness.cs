@@ -12,7 +12,7 @@ using Xunit;
 
 /// <summary>
 /// Seeds the registry that pref reads, starts Mainform as Program does, and drives the modal
-/// windows the jobs open.
+/// windows the program opens.
 /// </summary>
 static class Harness
 {
